@@ -14,7 +14,7 @@ public class SharkAttack : MonoBehaviour {
     public GameObject Shark3;
     public GameObject Shark4;
     public GameObject AttackShark;
-    PlayerJoyStick joystick_Script;
+    PlayerJoyStickMouse joystick_Script;
     public GameObject boat2;
     public GameObject boat3;
     Vector3 explosionPos;
@@ -38,7 +38,7 @@ public class SharkAttack : MonoBehaviour {
     }
 
     void Start () {
-		joystick_Script = Joystick.GetComponent<PlayerJoyStick>();
+		joystick_Script = Joystick.GetComponent<PlayerJoyStickMouse>();
         rb = boat2.GetComponent<Rigidbody>();
         // Create the explosion at this game object's position.
         explosionPos = transform.position;
