@@ -9,7 +9,7 @@ namespace UnityEngine
 {
     public static class Engine
     {
-        class Routine { public MonoBehaviour owner; public IEnumerator steps; public double due; public int frame; }
+        class Routine { public IEnumerator steps; public double due; public int frame; }
 
         static readonly List<Routine> routines = new List<Routine>();
         static double clock;
@@ -34,7 +34,7 @@ namespace UnityEngine
             foreach (var r in routines.Where(r => r.frame < frame && r.due <= clock).ToList())
             {
                 routines.Remove(r);
-                Resume(r.owner, r.steps);
+                Resume(r.steps);
             }
             Input.EndFrame();
         }
@@ -61,7 +61,7 @@ namespace UnityEngine
             Objects.Where(o => o.activeInHierarchy).SelectMany(o => o.GetComponents<MonoBehaviour>());
 
         /// <summary>Runs a coroutine up to its next yield and schedules the rest.</summary>
-        internal static void Resume(MonoBehaviour owner, IEnumerator steps)
+        internal static void Resume(IEnumerator steps)
         {
             try
             {
@@ -73,7 +73,7 @@ namespace UnityEngine
                 return;
             }
             double wait = steps.Current is WaitForSeconds w ? w.seconds : 0;
-            routines.Add(new Routine { owner = owner, steps = steps, due = clock + wait, frame = frame });
+            routines.Add(new Routine { steps = steps, due = clock + wait, frame = frame });
         }
 
         /// <summary>Calls a method by name, private too, as the engine does; an exception is logged, as the engine does.</summary>

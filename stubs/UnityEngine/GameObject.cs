@@ -68,7 +68,7 @@ namespace UnityEngine
     {
         internal bool awoken, started;
 
-        public void StartCoroutine(IEnumerator routine) => Engine.Resume(this, routine);
+        public void StartCoroutine(IEnumerator routine) => Engine.Resume(routine);
 
         public static void print(object message) => Console.WriteLine(message);
     }
