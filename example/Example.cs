@@ -110,7 +110,12 @@ public static class Example
             case "pref": PlayerPrefs.SetInt(words[1], int.Parse(words[2])); break;
             case "health": healthbar.value = Number(words[1]); break;
             case "platform": Application.platform = Enum.Parse<RuntimePlatform>(words[1]); break;
-            case "key": Input.Press(Enum.Parse<KeyCode>(words[1])); Engine.Step(Frame); break;
+            case "key":
+                var key = Enum.Parse<KeyCode>(words[1]);
+                Input.Key(key, true);
+                for (int i = Math.Max(1, words.Length > 2 ? Frames(words[2]) : 1); i > 0; i--) Engine.Step(Frame);
+                Input.Key(key, false);
+                break;
             case "mouse":
             case "touch":
                 var phase = words[1] switch { "down" => TouchPhase.Began, "move" => TouchPhase.Moved, "up" => TouchPhase.Ended, _ => throw new ArgumentException("down, move or up") };
@@ -129,7 +134,7 @@ public static class Example
                 other.SendMessage("OnTriggerEnter", whale.GetComponent<Collider>());
                 break;
             case "wait":
-                for (int i = (int)Math.Round(Number(words[1]) / Frame); i > 0; i--) Engine.Step(Frame);
+                for (int i = Frames(words[1]); i > 0; i--) Engine.Step(Frame);
                 break;
             case "show":
                 foreach (var o in Engine.Objects)
@@ -141,6 +146,8 @@ public static class Example
     }
 
     static float Number(string word) => float.Parse(word, CultureInfo.InvariantCulture);
+
+    static int Frames(string seconds) => (int)Math.Round(Number(seconds) / Frame);
 
     static string Describe(Component c) => c switch
     {

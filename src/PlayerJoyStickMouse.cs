@@ -64,8 +64,8 @@ public class PlayerJoyStickMouse : MonoBehaviour
 	private string previous_State_ani = null;
 
     /// <summary>
-    /// Lifts the player 0.67 units at once. Wait_For_jump sets isJoyStickTouched back to true after
-    /// the length of the jump clip.
+    /// Lifts the player 0.67 units at once. After the length of the jump clip, Wait_For_jump replays
+    /// the last clip and hands the joystick back only if the mouse still holds it.
     /// </summary>
     public void isJumping_call_anim(){
         once = true;
@@ -75,14 +75,6 @@ public class PlayerJoyStickMouse : MonoBehaviour
         player.GetComponent<Animation>().Play(jumpAnimation);
         StartCoroutine(Wait_For_jump());
         player.GetComponent<CharacterController>().transform.localPosition = new Vector3(player.position.x,player.position.y + 0.67f,player.position.z);
-        StartCoroutine(Wait_For_jump());
-        if(previous_State_ani != null){
-            player.GetComponent<Animation>().Play(previous_State_ani);
-        }
-        else{
-            player.GetComponent<Animation>().Play(AnimationClipsIdle[2]);
-        }
-        isJumping = false;
     }
 
 
@@ -91,7 +83,14 @@ public class PlayerJoyStickMouse : MonoBehaviour
     /// </summary>
     IEnumerator Wait_For_jump(){
         yield return new WaitForSeconds(player.GetComponent<Animation>()["jump"].length);
-        isJoyStickTouched = true;
+        if(previous_State_ani != null){
+            player.GetComponent<Animation>().Play(previous_State_ani);
+        }
+        else{
+            player.GetComponent<Animation>().Play(AnimationClipsIdle[2]);
+        }
+        isJumping = false;
+        isJoyStickTouched = StaticVariables.isTouchPressed;
         once = false;
     }
 
@@ -143,12 +142,12 @@ public class PlayerJoyStickMouse : MonoBehaviour
 
     void Update()
     {
-        // GetKey is true on every frame the key is held, so holding Space jumps again each frame.
-        if(Input.GetKey(KeyCode.Space))
+        // GetKeyDown is true only on the frame the key goes down, so holding a key acts once.
+        if(Input.GetKeyDown(KeyCode.Space))
         {
             isJumping_call_anim();
         }
-        if(Input.GetKey(KeyCode.D))
+        if(Input.GetKeyDown(KeyCode.D))
         {
             isAttacking_call_anim();
         }
@@ -158,7 +157,7 @@ public class PlayerJoyStickMouse : MonoBehaviour
         }
         
         
-        if (Application.platform == RuntimePlatform.IPhonePlayer || Application.platform == RuntimePlatform.Android && !isJumping && !isAttacking)
+        if ((Application.platform == RuntimePlatform.IPhonePlayer || Application.platform == RuntimePlatform.Android) && !isJumping && !isAttacking)
         {
             // Recomputed from the current touches every frame. Only the first touch that hits the
             // joystick texture takes ownership.
@@ -277,19 +276,19 @@ public class PlayerJoyStickMouse : MonoBehaviour
 		if( distanceSpeed < 0.04 || isMovingBackWard) //slow
         {
 			speed = 2;
-            GameObject.Find("SWIM").GetComponent<AudioSource>().Play(); 
+            if (!GameObject.Find("SWIM").GetComponent<AudioSource>().isPlaying) GameObject.Find("SWIM").GetComponent<AudioSource>().Play(); 
             runWalkAnim(2);
         }
         else if(distanceSpeed >= 0.04 && distanceSpeed <= 0.07) //walk
         {
 			speed = 4;
-            GameObject.Find("SWIM").GetComponent<AudioSource>().Play(); 
+            if (!GameObject.Find("SWIM").GetComponent<AudioSource>().isPlaying) GameObject.Find("SWIM").GetComponent<AudioSource>().Play(); 
             runWalkAnim(0);
         }
         else if(distanceSpeed > 0.07) //run
         {
 			speed = 4;
-            GameObject.Find("SWIM").GetComponent<AudioSource>().Play(); 
+            if (!GameObject.Find("SWIM").GetComponent<AudioSource>().isPlaying) GameObject.Find("SWIM").GetComponent<AudioSource>().Play(); 
             runWalkAnim(1);
         }
         
@@ -317,7 +316,7 @@ public class PlayerJoyStickMouse : MonoBehaviour
         previous_State_ani = AnimationClipsWalk[animIndex];
 		if(! isJumping && !isAttacking)
         {
-			GameObject.Find ("SWIM").GetComponent<AudioSource> ().Play (); 
+			if (!GameObject.Find ("SWIM").GetComponent<AudioSource> ().isPlaying) GameObject.Find ("SWIM").GetComponent<AudioSource> ().Play (); 
 
 			player.GetComponent<Animation> ().Play (AnimationClipsWalk [animIndexX]);
         }

@@ -35,7 +35,9 @@ public class GameTests
         Assert.Equal(0.4, Whale.eulerAngles.y, 3);
         Assert.True(Whale.position.z > 0.09);
         Assert.Equal("Swim", Clip);
-        Assert.Equal(4, Find("SWIM").GetComponent<AudioSource>().plays);
+        Assert.Equal(1, Find("SWIM").GetComponent<AudioSource>().plays);
+        Do("wait 1");
+        Assert.Equal(2, Find("SWIM").GetComponent<AudioSource>().plays);
         Do("mouse up 150 72");
         Assert.Equal(KnobRest, Find("Joystick").transform.position);
         Assert.Equal("idle", Clip);
@@ -78,15 +80,26 @@ public class GameTests
     [Fact]
     public void SpaceJumpsAndDAttacksHoldingTheJoystickForTheirClips()
     {
-        Start("key Space");
+        Start("mouse up 96 72", "key Space 0.5"); // the mouse up lets go of a knob that an earlier level held
         Assert.Equal(0.67, Whale.position.y, 4);
+        Assert.Equal("jump", Clip);
         Assert.False(Stick.isJoyStickTouched);
-        Do("wait 1");
+        Do("wait 0.6");
+        Assert.Equal("idle", Clip);
+        Assert.False(Stick.isJoyStickTouched);
+
+        Start("mouse down 96 72", "key Space", "wait 1.1");
         Assert.True(Stick.isJoyStickTouched);
+        Assert.Equal("Swim", Clip);
+
+        Start("platform IPhonePlayer", "touch down 96 72");
+        var z = Whale.position.z;
+        Do("key D", "wait 0.5");
+        Assert.Equal(z, Whale.position.z);
 
         Start("mouse down 96 72", "key D");
         Assert.False(Stick.isJoyStickTouched);
-        var z = Whale.position.z;
+        z = Whale.position.z;
         Do("wait 0.9");
         Assert.Equal(z, Whale.position.z);
         Find("Whale").GetComponent<Animation>().Play("Attack"); // a marker: the script restores Swim at the clip's end

@@ -33,7 +33,7 @@ public class UtilssTests
     public void BackKeyIsEscapeForOneFrame()
     {
         Engine.Clear();
-        Input.Press(KeyCode.Escape);
+        Input.Key(KeyCode.Escape, true);
         Assert.True(new Utilss().isBackKeyPressed());
         Engine.Step(1 / 30f);
         Assert.False(new Utilss().isBackKeyPressed());

@@ -38,8 +38,13 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         public int plays;
+        /// <summary>The clip's length in seconds; no sound is made.</summary>
+        public float length = 1;
+        float end = float.NegativeInfinity;
 
-        public void Play() => plays++;
+        public bool isPlaying => Time.time < end;
+
+        public void Play() { plays++; end = Time.time + length; }
     }
 
     public class CharacterController : Component

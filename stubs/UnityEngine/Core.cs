@@ -39,22 +39,28 @@ namespace UnityEngine
     }
 
     /// <summary>
-    /// A key press and a mouse button going down or up last one frame. Touches stay until they end:
+    /// A key is down for the frame it is pressed and held until it is let go. A mouse button going
+    /// down or up lasts one frame. Touches stay until they end:
     /// after each frame a began or moved touch becomes stationary and an ended one is removed.
     /// </summary>
     public static class Input
     {
         static readonly HashSet<KeyCode> pressed = new HashSet<KeyCode>();
+        internal static readonly HashSet<KeyCode> held = new HashSet<KeyCode>();
         static bool buttonDown, buttonUp;
 
         public static Vector3 mousePosition;
         public static readonly List<Touch> touches = new List<Touch>();
 
-        public static void Press(KeyCode key) => pressed.Add(key);
+        public static void Key(KeyCode key, bool down)
+        {
+            if (!down) held.Remove(key);
+            else if (held.Add(key)) pressed.Add(key);
+        }
 
         public static void MouseButton(bool down) { buttonDown = down; buttonUp = !down; }
 
-        public static bool GetKey(KeyCode key) => pressed.Contains(key);
+        public static bool GetKey(KeyCode key) => held.Contains(key);
         public static bool GetKeyDown(KeyCode key) => pressed.Contains(key);
         public static bool GetMouseButtonDown(int button) => button == 0 && buttonDown;
         public static bool GetMouseButtonUp(int button) => button == 0 && buttonUp;

@@ -48,6 +48,7 @@ namespace UnityEngine
             Time.time = Time.deltaTime = 0;
             Input.EndFrame();
             Input.touches.Clear();
+            Input.held.Clear();
             Input.mousePosition = Vector3.zero;
             Screen.width = 800;
             Screen.height = 480;
