@@ -30,7 +30,7 @@ public class SharkAttack : MonoBehaviour {
     void Awake ()
     {
 		// Plays the swim clip at 35% speed.
-		Shark.GetComponent<Animation>()["Swim"].speed = (float)(0.35);
+		Shark.GetComponent<Animation>()["Swim"].speed = 0.35f;
 		// The scene must contain an active object named Target_count_script that has a NoOfKilled
 		// component.
 		killed = GameObject.Find("Target_count_script").GetComponent<NoOfKilled>();
