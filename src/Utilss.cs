@@ -65,11 +65,9 @@ public class Utilss {
 	{
 
 		float scaleX = obj.localScale.x;
-		float scaleY = obj.localScale.y;
 		// Uses 640:960 as the reference. Example: scale 1 on 1920×1080 gives 0.667 × 1.778 ≈
 		// 1.185. Only x is written back.
 		float tempX = (scaleX * 640f/960f) *Screen.width/Screen.height;
-		float tempY = (scaleY * 960f/640f) *Screen.width/Screen.height;
 
 		obj.localScale = new Vector3(tempX,obj.localScale.y,obj.localScale.z);
 		float posX = obj.localPosition.x * 640f / 960f * Screen.width / Screen.height;
