@@ -78,8 +78,7 @@ public class DolphinDetection : MonoBehaviour {
         Debug.Log("This transform before spawn... " + Dolphin.transform.root.GetChild(1));
         Dolphin.SetActive(true);
         Dolphin.transform.root.GetChild(0).gameObject.SetActive(false);
-        // transform.root.root is the same as transform.root.
-        Dolphin.transform.root.root.GetChild(1).gameObject.SetActive(false);
+        Dolphin.transform.root.GetChild(1).gameObject.SetActive(false);
         Dolphin.SetActive(true);
 
         yield return new WaitForSeconds(anim.GetCurrentAnimatorStateInfo(0).length);
